@@ -255,7 +255,7 @@ public class GamePlay : MonoBehaviour
         {
             GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);
             Time.timeScale = 1;
-            Load();
+            StartCoroutine(Load());
             isPause = false;
             print("Restart");
             isHideCrossOver = false;
@@ -269,7 +269,7 @@ public class GamePlay : MonoBehaviour
         {
             GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);
             Time.timeScale = 1;
-            Load();
+            StartCoroutine(Load());
 
             isHideCrossOver = false;
             Application.LoadLevel(0);
