@@ -207,6 +207,7 @@ public class GamePlay : MonoBehaviour
             if (GUI.Button(new Rect(SW * .4f, SH * 0.5f, SW * .16f, SH * .1f), "", guiSkin.customStyles[6]))
             {
                 GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);
+                Time.timeScale = 1;
                 Application.LoadLevel(0);
             }
         }    
