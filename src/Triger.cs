@@ -60,8 +60,8 @@ Collider  boxcol;
 	}
 
 			/// <summary>
-			/// Static flags shared by every Triger instance and readable from other classes. Only
-			/// the five animal flags are set in this file.
+			/// Static flags shared by every Triger instance and readable from other classes. The man1
+			/// to man5 branches set the man flags and the animal branches set the animal flags.
 			/// </summary>
 			public static bool isMan1Die = false;
 			public static bool isMan2Die = false;
@@ -154,6 +154,7 @@ Collider  boxcol;
 			ScoreFlash.Push("+50");
 			GamePlay.score+=50;
 			GetComponent<AudioSource>().PlayOneShot(manDieSound, 2f);
+			isMan1Die = true;
 			// The 6 second delay leaves time for the death clip. Until then the object stays in
 			// the scene as a solid, frozen body.
 			Destroy(other.gameObject,6f);
@@ -175,6 +176,7 @@ Collider  boxcol;
 			ScoreFlash.Push("+50");
 			GamePlay.score+=50;
 			GetComponent<AudioSource>().PlayOneShot(manDieSound, 2f);
+			isMan2Die = true;
 			Destroy(other.gameObject,6f);
 		}
 		
@@ -194,6 +196,7 @@ Collider  boxcol;
 			ScoreFlash.Push("+50");
 			GamePlay.score+=50;
 			GetComponent<AudioSource>().PlayOneShot(manDieSound, 2f);
+			isMan3Die = true;
 			Destroy(other.gameObject,6f);
 		}
 		
@@ -212,6 +215,7 @@ Collider  boxcol;
 			ScoreFlash.Push("+50");
 			GamePlay.score+=50;
 			GetComponent<AudioSource>().PlayOneShot(manDieSound, 2f);
+			isMan4Die = true;
 			Destroy(other.gameObject,6f);
 		}
 		
@@ -231,6 +235,7 @@ Collider  boxcol;
 			ScoreFlash.Push("+50");
 			GamePlay.score+=50;
 			GetComponent<AudioSource>().PlayOneShot(manDieSound, 2f);
+			isMan5Die = true;
 			Destroy(other.gameObject,6f);
 
 					
