@@ -12,7 +12,6 @@ public static class Program
 {
     const string usage = "commands: frame | click X Y | key Escape | hit OBJECT TAG | wait SECONDS | load N";
     static bool selectLevel;
-    static TextWriter output;
 
     public static void Main(string[] args)
     {
@@ -28,7 +27,6 @@ public static class Program
     public static void Start(bool useSelectLevel, TextWriter writer)
     {
         selectLevel = useSelectLevel;
-        output = writer;
         Engine.Boot(BuildScene, writer, 1);
         PrintScreen();
     }
@@ -71,7 +69,7 @@ public static class Program
         }
         else
         {
-            output.WriteLine(usage);
+            Engine.output.WriteLine(usage);
             return;
         }
         PrintScreen();
@@ -160,24 +158,24 @@ public static class Program
     {
         foreach (string draw in Engine.screen)
         {
-            output.WriteLine(draw);
+            Engine.output.WriteLine(draw);
         }
         foreach (GameObject shown in Engine.objects.Where(o => o.activeSelf))
         {
             Vector3 p = shown.transform.position;
-            output.WriteLine(string.Format(CultureInfo.InvariantCulture, "object {0} [{1}] {2:0.0} {3:0.0} {4:0.0}", shown.name, shown.tag, p.x, p.y, p.z));
+            Engine.output.WriteLine(string.Format(CultureInfo.InvariantCulture, "object {0} [{1}] {2:0.0} {3:0.0} {4:0.0}", shown.name, shown.tag, p.x, p.y, p.z));
             foreach (Component part in shown.GetComponents<Component>())
             {
                 if (part is Collider collider && !collider.isTrigger)
-                    output.WriteLine("  Collider solid");
+                    Engine.output.WriteLine("  Collider solid");
                 if (part is Rigidbody body && body.constraints != RigidbodyConstraints.None)
-                    output.WriteLine("  Rigidbody " + body.constraints);
+                    Engine.output.WriteLine("  Rigidbody " + body.constraints);
                 if (part is Animation animation && animation.playing != null)
-                    output.WriteLine("  Animation " + animation.playing);
+                    Engine.output.WriteLine("  Animation " + animation.playing);
                 if (part is TextMesh text)
-                    output.WriteLine(string.Format(CultureInfo.InvariantCulture, "  TextMesh {0} {1:0.00}", text.text, text.color.a));
+                    Engine.output.WriteLine(string.Format(CultureInfo.InvariantCulture, "  TextMesh {0} {1:0.00}", text.text, text.color.a));
                 if (part is MonoBehaviour script && !script.enabled)
-                    output.WriteLine("  " + script.GetType().Name + " off");
+                    Engine.output.WriteLine("  " + script.GetType().Name + " off");
             }
         }
     }
