@@ -36,7 +36,7 @@ public class SelectLevel : MonoBehaviour {
     {
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
         Handheld.StartActivityIndicator();
-        DoSomething();
+        StartCoroutine(DoSomething());
     }
     IEnumerator DoSomething()
     {

@@ -60,7 +60,7 @@ public Texture PreText;
     {
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
         Handheld.StartActivityIndicator();
-        DoSomething();
+        StartCoroutine(DoSomething());
     }
     IEnumerator DoSomething()
     {
