@@ -76,16 +76,15 @@ void Starts()
 void Update () 
 {
 	print(i + "");
-	// Clamps i to 0..4, so pages 5 and 6 show only for the rest of a frame in which next was
-	// clicked on page 4.
+	// Clamps i to 0..6, the last page.
 	if(i<0)
 	{
 		i = 0;
 	}
 	
-	if(i>4)
+	if(i>6)
 	{
-		i = 4;
+		i = 6;
 	}
 
 	

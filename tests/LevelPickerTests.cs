@@ -60,7 +60,7 @@ public class LevelPickerTests : Play
     [Fact]
     public void SelectLevel1_locked_pages_show_the_lock_and_unlocked_ones_load_their_level()
     {
-        Start(false, "level1cleared=true", "level4cleared=true");
+        Start(false, "level1cleared=true", "level4cleared=true", "level6cleared=true");
         string page1 = Run("click 1200 300");
         Assert.StartsWith("sound buttonClick\n", page1);
         Assert.Contains("object lion ", page1);
@@ -72,8 +72,11 @@ public class LevelPickerTests : Play
         Assert.Contains("texture lockLevel2 ", locked);
         Assert.Equal(1, Application.loadedLevel);
 
-        Run("click 1200 300", "click 1200 300", "click 1200 300", "frame");
+        Run("click 1200 300", "click 1200 300", "frame");
         Assert.StartsWith("sound buttonClick\nactivity indicator\nlevel 6\n", Run("click 500 600"));
+
+        Run("load 1", "click 1200 300", "click 1200 300", "click 1200 300", "click 1200 300", "click 1200 300", "click 1200 300", "click 1200 300", "frame");
+        Assert.StartsWith("sound buttonClick\nactivity indicator\nlevel 8\n", Run("click 500 600"));
 
         Run("load 1");
         Assert.StartsWith("level 0\n", Run("click 50 50"));
