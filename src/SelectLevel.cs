@@ -144,7 +144,7 @@ void OnGUI()
                         GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);
                     }
                     Load();
-                    Application.LoadLevel(2);
+                    Application.LoadLevel(3);
 
                 }
 
@@ -175,7 +175,7 @@ void OnGUI()
                         GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);
                     }
                     Load();
-                    Application.LoadLevel(3);
+                    Application.LoadLevel(4);
 
                 }
 

@@ -25,7 +25,7 @@ public class LevelPickerTests : Play
 
         Run("click 100 300");
         string play = Run("click 1150 50");
-        Assert.StartsWith("activity indicator\nlevel 2\n", play);
+        Assert.StartsWith("activity indicator\nlevel 3\n", play);
     }
 
     [Fact]
@@ -35,7 +35,7 @@ public class LevelPickerTests : Play
         Assert.StartsWith("sound buttonClick\nactivity indicator\nlevel 2\n", Run("click 1150 50"));
 
         Run("load 1", "click 1150 300", "click 1150 300");
-        Assert.StartsWith("sound buttonClick\nactivity indicator\nlevel 3\n", Run("click 1150 50"));
+        Assert.StartsWith("sound buttonClick\nactivity indicator\nlevel 4\n", Run("click 1150 50"));
 
         Run("load 1");
         Assert.StartsWith("sound buttonClick\nlevel 0\n", Run("click 50 30"));
