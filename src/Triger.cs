@@ -11,7 +11,7 @@ public class Triger : MonoBehaviour {
 	public GameObject Bloood;
 	MarineTroopHitDownToRun ai;
 	MarineTroopHitDownToRun ai2;
-	activator actiaiar;
+	activator activatorScript;
 	activator act;
 	public static bool isManDie = false;
 	public GameObject sparking;
@@ -134,8 +134,8 @@ Collider  boxcol;
 			// GetComponent returns null when the component is absent, and the enabled write below
 			// would then throw and skip the score and sound. Every "man" tagged object needs both
 			// activator and MarineTroopHitDownToRun.
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -163,8 +163,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man2") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -183,8 +183,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man3") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -203,8 +203,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man4") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 		
@@ -222,8 +222,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man5") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -243,8 +243,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man6") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 		
@@ -260,8 +260,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man7") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -278,8 +278,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man8") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -298,8 +298,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man9") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 	
@@ -316,8 +316,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man10") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 
@@ -334,8 +334,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man17") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -354,8 +354,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man20") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -373,8 +373,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man21") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -392,8 +392,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man22") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -410,8 +410,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man23") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			
@@ -428,8 +428,8 @@ Collider  boxcol;
 		if (other.gameObject.tag == "man24") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiar=other.gameObject.GetComponent<activator>();
-			actiaiar.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
 			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
 			ai.enabled=false;
 			

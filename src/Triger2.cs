@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class Triger2 : MonoBehaviour {
 
-	activator actiaiars;
+	activator activatorScript;
 	public AudioClip manDieSound2;
-	MarineTroopHitDownToRun ais;
+	MarineTroopHitDownToRun ai;
 	MarineTroopHitDownToRun ai2;
 	// Use this for initialization
 	void Start () {
@@ -32,10 +32,10 @@ public class Triger2 : MonoBehaviour {
 			other.gameObject.transform.collider.isTrigger = false;
 			// The target must carry activator and MarineTroopHitDownToRun, otherwise the enabled
 			// write throws and the rest of the branch is skipped.
-			actiaiars=other.gameObject.GetComponent<activator>();
-			actiaiars.enabled=false;
-			ais=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
-			ais.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
+			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
+			ai.enabled=false;
 	
 			// man21 to man23 stop "jumpAttack"; man20 and man24 stop "bite". The target object
 			// must contain these clip names.
@@ -53,10 +53,10 @@ public class Triger2 : MonoBehaviour {
 		if (other.gameObject.tag == "man21") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiars=other.gameObject.GetComponent<activator>();
-			actiaiars.enabled=false;
-			ais=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
-			ais.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
+			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
+			ai.enabled=false;
 
 			other.gameObject.animation.Stop("jumpAttack");
 			other.gameObject.animation.Play("death");
@@ -70,10 +70,10 @@ public class Triger2 : MonoBehaviour {
 		if (other.gameObject.tag == "man22") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiars=other.gameObject.GetComponent<activator>();
-			actiaiars.enabled=false;
-			ais=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
-			ais.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
+			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
+			ai.enabled=false;
 			
 		
 			other.gameObject.animation.Stop("jumpAttack");
@@ -88,10 +88,10 @@ public class Triger2 : MonoBehaviour {
 		if (other.gameObject.tag == "man23") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiars=other.gameObject.GetComponent<activator>();
-			actiaiars.enabled=false;
-			ais=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
-			ais.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
+			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
+			ai.enabled=false;
 			
 		
 			other.gameObject.animation.Stop("jumpAttack");
@@ -106,10 +106,10 @@ public class Triger2 : MonoBehaviour {
 		if (other.gameObject.tag == "man24") {
 			
 			other.gameObject.transform.collider.isTrigger = false;
-			actiaiars=other.gameObject.GetComponent<activator>();
-			actiaiars.enabled=false;
-			ais=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
-			ais.enabled=false;
+			activatorScript=other.gameObject.GetComponent<activator>();
+			activatorScript.enabled=false;
+			ai=other.gameObject.GetComponent<MarineTroopHitDownToRun>();
+			ai.enabled=false;
 			
 		
 			other.gameObject.animation.Stop("bite");
