@@ -347,8 +347,7 @@ Collider  boxcol;
 			ScoreFlash.Push("+50");
 			GamePlay.score+=50;
 			GetComponent<AudioSource>().PlayOneShot(manDieSound, 2f);
-			Destroy(other.gameObject,6f)
-			;
+			Destroy(other.gameObject,6f);
 			}
 		
 		if (other.gameObject.tag == "man20") {
@@ -367,8 +366,7 @@ Collider  boxcol;
 			ScoreFlash.Push("+50");
 			GamePlay.score+=50;
 			GetComponent<AudioSource>().PlayOneShot(manDieSound, 2f);
-			Destroy(other.gameObject,6f)
-				;
+			Destroy(other.gameObject,6f);
 		}
 		if (other.gameObject.tag == "man21") {
 			
