@@ -128,7 +128,7 @@ public class GamePlay : MonoBehaviour
         }
 
        // Changes the shared skin, so every user of customStyles[1] gets size 30.
-       guiSkin.customStyles[1].fontSize = (30);
+       guiSkin.customStyles[1].fontSize = 30;
 	
 	if(isPause == false)
 {
@@ -297,7 +297,6 @@ public class GamePlay : MonoBehaviour
 
 
 
-        return;
 
 
 
