@@ -46,7 +46,7 @@ public class SelectLevel : MonoBehaviour {
 	// Update is called once per frame
 void Update () 
 {
-	print(i + "");
+	print(i);
 	// Clamps i to 0..4. OnGUI runs after Update, so a click can leave i at -1 or 5 for the rest of
 	// that frame.
 	if(i<0)

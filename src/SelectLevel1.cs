@@ -75,7 +75,7 @@ void Starts()
 	// Update is called once per frame
 void Update () 
 {
-	print(i + "");
+	print(i);
 	// Clamps i to 0..6, the last page.
 	if(i<0)
 	{
